@@ -205,7 +205,7 @@ namespace Aldario.Common.Mathematics
 
 		public static Matrix Adjoint(Matrix m)
 		{
-			return Transpose(CoFactor(m));
+			return CoFactor(m);
 		}
 
 		public static Matrix Minor(Matrix matrix, int eliminateRow, int eliminateColumn)
