@@ -1,5 +1,4 @@
 using System;
-using Aldario.Common.Mathematics;
 
 namespace Aldario.Common.Mathematics.Example
 {
