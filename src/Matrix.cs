@@ -273,7 +273,7 @@ namespace Aldario.Common.Mathematics
 		public Matrix GetTransposed() { return Transpose(this); }
 		public Matrix GetMinor(int eliminateRow, int eliminateColumn) { return Minor(this, eliminateRow, eliminateColumn); }
 		public Matrix GetInverse() { return Inverse(this); }
-		public Matrix GetCoFactorMatrix() { return CoFactor(this); }
+		public Matrix GetCoFactorMatrix() { return Transpose(CoFactor(this)); }
 		public double GetDeterminant() { return Determinant(this); }
 
 		#endregion

@@ -85,12 +85,13 @@ namespace Aldario.Common.Mathematics.Tests
 		}
 
 		[Fact]
-		public void AdjugateOfTwoByTwoAndThreeByThree()
+		public void AdjugateAndCofactorMatrix()
 		{
 			Matrix two = new Matrix(new double[,] { { 1, 2 }, { 3, 4 } });
 			double[,] twoAdjugate = { { 4, -2 }, { -3, 1 } };
 			AssertMatrix(twoAdjugate, Matrix.Adjoint(two));
 			AssertMatrix(twoAdjugate, two.GetAdjoint());
+			AssertMatrix(new double[,] { { 4, -3 }, { -2, 1 } }, two.GetCoFactorMatrix());
 
 			Matrix three = new Matrix(_threeByThree);
 			double[,] threeAdjugate = { { 4, 1, -3 }, { 0, 3, -3 }, { -2, -2, 6 } };
