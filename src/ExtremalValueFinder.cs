@@ -17,7 +17,7 @@ namespace Aldario.Common.Mathematics
 
 		public static decimal FindMin(Func<decimal, decimal> f, decimal x_interval_start, decimal x_interval_end, int decimalPlaces)
 		{
-			decimal x_resolution_min = (decimal)(1 / Math.Pow(10, (double)decimalPlaces));
+			decimal x_resolution_min = (decimal)(1 / Math.Pow(10, decimalPlaces));
 			// The first step is one tenth of the largest power of ten not above the interval
 			// width; a width of 5 gives a step of 0.1.
 			decimal x_resolution = (decimal)Math.Pow(10, Math.Floor(Math.Log((double)(x_interval_end - x_interval_start), 10) - 1));

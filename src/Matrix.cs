@@ -256,7 +256,7 @@ namespace Aldario.Common.Mathematics
 			// Laplace expansion along the first row with alternating signs, recursing on minors
 			// down to size 1.
 			for (int j = 0; j < m.ColumnCount; j++)
-				det += m[0, j] * Determinant(Minor(m, 0, j)) * (int)Math.Pow(-1, j);
+				det += m[0, j] * Determinant(Minor(m, 0, j)) * Math.Pow(-1, j);
 
 			return det;
 		}
